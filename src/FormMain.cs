@@ -145,7 +145,7 @@ namespace SPSiteStorageInformation
             cbSites.Enabled = false;
             // Cleared so the next web application's sites are not appended to the old ones.
             cbSites.Items.Clear();
-            foreach (int index in cblInfoType.CheckedIndices)
+            foreach (int index in new System.Collections.ArrayList(cblInfoType.CheckedIndices))
             {
                 cblInfoType.SetItemChecked(index, false);
             }
