@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Xml.Linq;
-using Microsoft.SharePoint.Administration;
 
 namespace Microsoft.SharePoint.Administration
 {
