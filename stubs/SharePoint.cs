@@ -45,7 +45,7 @@ namespace Microsoft.SharePoint.Administration
     }
 
     /// <summary>
-    /// The farm's services; the farm runs one web service, under the default (empty) name.
+    /// The farm's services: its one web service, which GetValue returns whatever the name asked.
     /// </summary>
     public class SPServiceCollection
     {
