@@ -143,6 +143,11 @@ namespace SPSiteStorageInformation
             cbWebApplications.Items.Clear();
             btnReset.Enabled = false;
             cbSites.Enabled = false;
+            // Each listed site is disposed before the list drops it, as nothing else releases it.
+            foreach (SPSite site in cbSites.Items)
+            {
+                site.Dispose();
+            }
             // Cleared so the next web application's sites are not appended to the old ones.
             cbSites.Items.Clear();
             foreach (int index in new System.Collections.ArrayList(cblInfoType.CheckedIndices))
@@ -300,6 +305,14 @@ namespace SPSiteStorageInformation
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                // Site collections still listed are released with the form.
+                foreach (SPSite site in cbSites.Items)
+                {
+                    site.Dispose();
+                }
+            }
             if (disposing && components != null)
             {
                 components.Dispose();

@@ -109,9 +109,10 @@ namespace Microsoft.SharePoint.Administration
 namespace Microsoft.SharePoint
 {
     /// <summary>
-    /// A site collection and the storage items listed under it in the farm file.
+    /// A site collection and the storage items listed under it in the farm file. Its holder
+    /// disposes it, after which it can no longer be queried.
     /// </summary>
-    public class SPSite
+    public class SPSite : IDisposable
     {
         public enum StorageManagementInformationType
         {
@@ -153,6 +154,8 @@ namespace Microsoft.SharePoint
         public DataTable StorageManagementInformation(StorageManagementInformationType type,
             StorageManagementSortOrder order, StorageManagementSortedOn sortedOn, uint maxResults)
         {
+            if (m_items == null)
+                throw new ObjectDisposedException("SPSite");
             DataTable table = new DataTable();
             table.Columns.Add("Name", typeof(string));
             table.Columns.Add("Size", typeof(long));
@@ -173,6 +176,14 @@ namespace Microsoft.SharePoint
                 sorted.Rows.RemoveAt(sorted.Rows.Count - 1);
             }
             return sorted;
+        }
+
+        /// <summary>
+        /// Releases the site's items.
+        /// </summary>
+        public void Dispose()
+        {
+            m_items = null;
         }
     }
 }

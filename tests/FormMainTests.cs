@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Microsoft.SharePoint;
 using SPSiteStorageInformation;
 using Xunit;
 
@@ -67,6 +68,23 @@ namespace SPSiteStorageInformation.Tests
             return (DataGridView)Field<Control>(form, "reportViewer1").Controls[0];
         }
 
+        /// <summary>
+        /// Tells whether the site has been disposed, since a disposed site refuses a query.
+        /// </summary>
+        private static bool Disposed(object site)
+        {
+            try
+            {
+                ((SPSite)site).StorageManagementInformation(SPSite.StorageManagementInformationType.List,
+                    SPSite.StorageManagementSortOrder.Increasing, SPSite.StorageManagementSortedOn.Size, 1);
+                return false;
+            }
+            catch (ObjectDisposedException)
+            {
+                return true;
+            }
+        }
+
         private static List<string> Column(DataGridView grid, int index)
         {
             return grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[index].Value.ToString()).ToList();
@@ -94,6 +112,7 @@ namespace SPSiteStorageInformation.Tests
         [Fact]
         public void ChoosingWebApplicationListsItsSitesAndLocksTheChoice()
         {
+            List<object> listed;
             using (FormMain form = new FormMain())
             {
                 ComboBox webApplications = Field<ComboBox>(form, "cbWebApplications");
@@ -108,7 +127,11 @@ namespace SPSiteStorageInformation.Tests
                 Assert.Equal(new[] { "http://portal", "http://portal/sites/team" }, Texts(sites));
                 Assert.False(webApplications.Enabled);
                 Assert.True(sites.Enabled);
+                listed = sites.Items.Cast<object>().ToList();
+                Assert.DoesNotContain(listed, Disposed);
             }
+            // Closing the form releases the sites it listed.
+            Assert.All(listed, site => Assert.True(Disposed(site)));
         }
 
         [Fact]
@@ -199,8 +222,12 @@ namespace SPSiteStorageInformation.Tests
                 Field<RadioButton>(form, "rbDate").Checked = true;
                 Field<RadioButton>(form, "rbDesc").Checked = true;
                 Assert.NotEmpty(View(form, "Document", "List").Rows);
+                List<object> listed = Field<ComboBox>(form, "cbSites").Items.Cast<object>().ToList();
 
                 Call(form, "btnReset_Click", form, EventArgs.Empty);
+
+                // The sites Reset drops from the list are released.
+                Assert.All(listed, site => Assert.True(Disposed(site)));
 
                 Assert.Empty(Field<CheckedListBox>(form, "cblInfoType").CheckedIndices);
                 Assert.Equal(10000, Field<NumericUpDown>(form, "nudMaxResults").Value);
