@@ -22,7 +22,7 @@ namespace SPSiteStorageInformation
         private Label lblWebApplications;
         private ComboBox cbWebApplications;
         private CheckedListBox cblInfoType;
-        private Label label1;
+        private Label lblInfoType;
         private NumericUpDown nudMaxResults;
         private Label lblMaxResults;
         private RadioButton rbSize;
@@ -334,7 +334,7 @@ namespace SPSiteStorageInformation
             this.lblWebApplications = new System.Windows.Forms.Label();
             this.cbWebApplications = new System.Windows.Forms.ComboBox();
             this.cblInfoType = new System.Windows.Forms.CheckedListBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblInfoType = new System.Windows.Forms.Label();
             this.nudMaxResults = new System.Windows.Forms.NumericUpDown();
             this.lblMaxResults = new System.Windows.Forms.Label();
             this.rbSize = new System.Windows.Forms.RadioButton();
@@ -409,14 +409,14 @@ namespace SPSiteStorageInformation
             this.cblInfoType.Size = new System.Drawing.Size(208, 49);
             this.cblInfoType.TabIndex = 8;
             // 
-            // label1
+            // lblInfoType
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(486, 27);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(55, 13);
-            this.label1.TabIndex = 9;
-            this.label1.Text = "Info Type:";
+            this.lblInfoType.AutoSize = true;
+            this.lblInfoType.Location = new System.Drawing.Point(486, 27);
+            this.lblInfoType.Name = "lblInfoType";
+            this.lblInfoType.Size = new System.Drawing.Size(55, 13);
+            this.lblInfoType.TabIndex = 9;
+            this.lblInfoType.Text = "Info Type:";
             // 
             // nudMaxResults
             // 
@@ -613,7 +613,7 @@ namespace SPSiteStorageInformation
             this.Controls.Add(this.lblSort);
             this.Controls.Add(this.lblMaxResults);
             this.Controls.Add(this.nudMaxResults);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblInfoType);
             this.Controls.Add(this.cblInfoType);
             this.Controls.Add(this.cbSites);
             this.Controls.Add(this.lblSites);
